@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BelneNor.Models;
 using BelneNor.Other;
-using BelneNor.Other.External;
-using BelneNor.Properties;
 using BelneNor.Views;
 using System.ComponentModel;
 
@@ -800,7 +798,7 @@ namespace BelneNor.Controllers
                 }
                 mainprog.progtxt = string.Format("{0} {1} of {2} : {3}",
                                     dictInfoText[enumBatchInfoTexts.Info14],
-                                    pos + 1,
+                                    pos,
                                     model.FileItemsCol.Count,
                                     itm.getMainItem(enumMainTags.DwgName).Info);
                 try
