@@ -94,8 +94,7 @@ namespace BelneNor.Other
         private void DocumentManager_DocumentCreated(object sender, DocumentCollectionEventArgs e)
         {
             // read DGN Purge settings from xml file
-            if (cntrl == null)
-                cntrl = new BelneNor.Controllers.DwgSettingsController();
+            cntrl = new BelneNor.Controllers.DwgSettingsController();
 
             // A new PurgeFunctions is built for each created document so the counts come from the
             // database that is active at that moment.
