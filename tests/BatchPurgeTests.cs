@@ -21,26 +21,15 @@ namespace BelneNor.Tests
             fx = fixture;
         }
 
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void PurgeRunSavesTheDrawingsAndCountsTheItems()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             string folder = Path.Combine(fx.Folder, "run");
             string a = Drawings.Write(Path.Combine(folder, "a.dwg"), "AC1027", Drawings.Sample);
             BatchPurgeController cntrl = new BatchPurgeController(new MainWindow(), new ListofXrefsController());
             cntrl.addFilestoList(new[] { a });
-            Click(cntrl.getMyView().getPurgeButton());
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (cntrl.getModel().CancelBtnVisible && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Ui.Click(cntrl.getMyView().getPurgeButton());
+            Ui.PumpUntil(() => !cntrl.getModel().CancelBtnVisible);
             FileItem item = cntrl.getModel().FileItemsCol[0];
             Assert.Equal(enumDrawingResult.Purged, item.MyResult);
             Assert.Equal("1", item.getPurgeItem(enumPurgeTags.PurgeLayers).Info);
