@@ -106,8 +106,8 @@ namespace BelneNor.Other {
        
 
         public string SaveDB(string path, DwgVersion ver, bool changedate) {
-            // The write time is read before saving so it can be restored when changedate is false.
-            DateTime test = File.GetLastWriteTime(path);
+            // The drawing's write time is read before saving so it can be restored when changedate is false.
+            DateTime test = File.GetLastWriteTime(mypath);
             // SaveAs with the drawing's own security parameters keeps its existing security
             // settings.
             _db.SaveAs(path, true, ver, _db.SecurityParameters);
