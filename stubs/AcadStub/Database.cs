@@ -336,8 +336,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     return new LayerTableRecord();
                 case "AcDbTextStyleTableRecord":
                     return new TextStyleTableRecord();
-                case "AcDbBlockReference":
-                    return new BlockReference();
             }
             if (className.EndsWith("Table"))
                 return new SymbolTable();

@@ -59,11 +59,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get { return obj == null ? null : obj.GetRXClass(); }
         }
 
-        public Database Database
-        {
-            get { return obj == null ? null : obj.Database; }
-        }
-
         public bool Equals(ObjectId other)
         {
             return ReferenceEquals(obj, other.obj);
@@ -102,11 +97,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int Count
         {
             get { return ids.Count; }
-        }
-
-        public ObjectId this[int index]
-        {
-            get { return ids[index]; }
         }
 
         public void Add(ObjectId value)
@@ -410,22 +400,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Entity : DBObject
     {
-        public ObjectId LayerId
-        {
-            get { return Ref("layer"); }
-        }
-
         public ObjectId LinetypeId
         {
             get { return Ref("ltype"); }
-        }
-    }
-
-    public class BlockReference : Entity
-    {
-        public ObjectId BlockTableRecord
-        {
-            get { return Ref("block"); }
         }
     }
 
@@ -455,8 +432,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public abstract class ObjectContext
     {
-        public abstract string Name { get; }
-
         public abstract IntPtr UniqueIdentifier { get; }
     }
 
@@ -470,11 +445,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal AnnotationScale(DBObject obj)
         {
             scale = obj;
-        }
-
-        public override string Name
-        {
-            get { return scale.name; }
         }
 
         public override IntPtr UniqueIdentifier
