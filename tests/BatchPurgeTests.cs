@@ -175,6 +175,30 @@ namespace BelneNor.Tests
         }
 
         [Fact]
+        public void ShowResultsTellsTheFocusedRowsOwnDrawing()
+        {
+            string[] files = { Batch.Write(Path.Combine(fx.Folder, "d1"), "a1.dwg")[0], Batch.Write(Path.Combine(fx.Folder, "d2"), "a1.dwg")[0] };
+            File.WriteAllText(files[1], "not a drawing");
+            BatchPurgeController c = Batch.New();
+            c.addFilestoList(files);
+            Batch.Purge(c);
+            ListView list = c.getMyView().getFilesListView();
+            Assert.NotEqual(IntPtr.Zero, list.Handle); // as shown
+            list.Items[1].Selected = true;
+            list.FocusedItem = list.Items[1];
+
+            string shown = null;
+            Ui.WhenShown<Form>(form =>
+            {
+                shown = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                form.Close();
+            });
+            Ui.Click(c.getMyView().getShowDwgInfoBtn());
+
+            Assert.EndsWith("a1.dwg\nFailed", shown);
+        }
+
+        [Fact]
         public void UnreadableAndLockedDrawingsFailWithTheirTextsAndRemoveByResult()
         {
             string folder = Path.Combine(fx.Folder, "fail");
@@ -297,6 +321,7 @@ namespace BelneNor.Tests
                 XMLFunctions.setValue("ExportOnlySelected", "True", true);
                 XMLFunctions.setValue("DwgPath", "False", true);
                 BatchPurgeController c = Batch.New();
+                Ui.Click(Batch.Settings(c).getRdDontSave());
                 c.addFilestoList(Batch.Write(folder, "a.dwg", "b.dwg"));
                 Batch.Purge(c);
 

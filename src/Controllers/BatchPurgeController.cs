@@ -619,10 +619,8 @@ namespace BelneNor.Controllers
         {
             if (view.getFilesListView().SelectedItems.Count != 0)
             {
-                // The model item is matched by drawing name, so First() returns the first item
-                // with that name when two folders hold files with the same name.
                 ListViewItem itm = view.getFilesListView().FocusedItem;
-                var obj = model.FileItemsCol.Where(c => c.getMainItem(enumMainTags.DwgName).Info == itm.SubItems[enumMainTags.DwgName.ToString()].Text).First();
+                var obj = model.FileItemsCol.Where(c => c.MyID == int.Parse(itm.SubItems[myid].Text)).First();
                 string msg = "Drawing Purge Results\n-----------------------------------------------\n";
                 int itmcount = 0;
                 // The padding width is the longest header plus 50. For example, a longest header
