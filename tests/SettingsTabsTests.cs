@@ -97,7 +97,12 @@ namespace BelneNor.Tests
                 XMLFunctions.setValue("rdXrefAlwaysPurge", "False", false);
                 XMLFunctions.setValue("rdXrefPromptPurge", "False", false);
                 XMLFunctions.setValue("chkShowTextWindow", "False", false);
+                XMLFunctions.setValue("chkScanforDGNonStart", "False", false);
                 tabDwgPurgeSettings v = new DwgSettingsController().getMyView();
+                Assert.False(v.getGrpScanDGNOptns().Enabled);
+                Ui.Click(v.getChkScanDGN());
+                Assert.True(v.getGrpScanDGNOptns().Enabled);
+                Assert.Equal("True", XMLFunctions.getValue("chkScanforDGNonStart", false));
                 XElement[] purge() => XDocument.Load(PurgeSettingsFiles.fileDwgPurgeXML).Descendants("PurgeColumns").Elements().ToArray();
 
                 Check(v.getPurgeCheckList(), enumPurgeTags.PurgeAnnoScales, true);

@@ -201,6 +201,7 @@ namespace BelneNor.Views
             // chkScanDGNonStart
             // 
             this.chkScanDGNonStart.AutoSize = true;
+            this.chkScanDGNonStart.Checked = true;
             this.chkScanDGNonStart.Location = new System.Drawing.Point(11, 76);
             this.chkScanDGNonStart.Name = "chkScanDGNonStart";
             this.chkScanDGNonStart.Size = new System.Drawing.Size(116, 19);
