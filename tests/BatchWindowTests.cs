@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BelneNor.Controllers;
+using BelneNor.Models;
 using BelneNor.Other;
 using BelneNor.Views;
 using Xunit;
@@ -27,6 +29,7 @@ namespace BelneNor.Tests
             byte[] old = File.ReadAllBytes(lang);
             string[] titles = null;
             Type[] views = null;
+            bool wholeToolbar = false, cancelAtClose = false;
             try
             {
                 XDocument doc = XDocument.Load(lang);
@@ -40,6 +43,14 @@ namespace BelneNor.Tests
                     TabPage[] pages = w.getMainTabControl().TabPages.Cast<TabPage>().ToArray();
                     titles = pages.Select(p => p.Text).ToArray();
                     views = pages.Select(p => p.Controls.Cast<Control>().Single().GetType()).ToArray();
+                    tabBatchPurge batch = (tabBatchPurge)pages[0].Controls[0];
+                    wholeToolbar = batch.getChkQuick(enumBatchPurgeGeneralTags.CreateListofXrefs).Right <= batch.getCmbDwgVersion().Left;
+                    Rectangle close = batch.getCloseBtn().Bounds;
+                    batch.getCloseBtn().Visible = false; // as during a run
+                    batch.getCancelBtn().Visible = true;
+                    cancelAtClose = batch.getCancelBtn().Bounds == close;
+                    batch.getCancelBtn().Visible = false;
+                    batch.getCloseBtn().Visible = true;
                     Ui.Click((Button)w.CancelButton);
                 });
 
@@ -48,6 +59,8 @@ namespace BelneNor.Tests
                 Assert.Equal(new[] { "Tab 22", "Tab 23", "Tab 24", "Tab 25", "Tab 26" }, titles);
                 Assert.Equal(new[] { typeof(tabBatchPurge), typeof(tabBatchPurgeSettings), typeof(tabDwgPurgeSettings), typeof(tabListofXrefs), typeof(tabAbout) }, views);
                 Assert.Equal("", output.Trim());
+                Assert.True(wholeToolbar);
+                Assert.True(cancelAtClose);
             }
             finally
             {

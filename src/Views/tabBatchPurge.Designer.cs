@@ -213,9 +213,9 @@ namespace BelneNor.Views
             this.cmbDwgVersion.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.cmbDwgVersion.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDwgVersion.FormattingEnabled = true;
-            this.cmbDwgVersion.Location = new System.Drawing.Point(830, 5);
+            this.cmbDwgVersion.Location = new System.Drawing.Point(860, 5);
             this.cmbDwgVersion.Name = "cmbDwgVersion";
-            this.cmbDwgVersion.Size = new System.Drawing.Size(175, 23);
+            this.cmbDwgVersion.Size = new System.Drawing.Size(145, 23);
             this.cmbDwgVersion.TabIndex = 7;
             // 
             // txtPastedFolder
@@ -393,6 +393,7 @@ namespace BelneNor.Views
             this.pnlBottom.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.pnlBottom.Location = new System.Drawing.Point(0, 438);
             this.pnlBottom.Name = "pnlBottom";
+            this.pnlBottom.Padding = new System.Windows.Forms.Padding(0, 5, 3, 4);
             this.pnlBottom.Size = new System.Drawing.Size(1008, 36);
             this.pnlBottom.TabIndex = 2;
             // 
@@ -425,8 +426,7 @@ namespace BelneNor.Views
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.Location = new System.Drawing.Point(928, 5);
+            this.btnCancel.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(77, 27);
             this.btnCancel.TabIndex = 3;
@@ -436,9 +436,8 @@ namespace BelneNor.Views
             // 
             // btnClose
             // 
-            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnClose.Location = new System.Drawing.Point(928, 5);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(77, 27);
             this.btnClose.TabIndex = 4;

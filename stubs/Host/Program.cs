@@ -73,6 +73,9 @@ namespace AcadStubHost
             {
                 Console.WriteLine("\n" + (ex is TargetInvocationException ? ex.InnerException : ex).Message);
             }
+            // Lets Windows Forms finish its pending work, so that a window the command closed
+            // goes from the screen while the host waits for the next line.
+            System.Windows.Forms.Application.DoEvents();
             return true;
         }
 
