@@ -123,12 +123,14 @@ namespace BelneNor.Tests
             });
         }
 
-        /// <summary>Saving to another folder; the copy keeps the drawing's date while ChangeModDate is off.</summary>
+        /// <summary>Saving to another folder; the copy keeps the drawing's date while ChangeModDate is off, and a
+        /// drawing whose copy can't be written fails.</summary>
         [Fact]
         public void PurgeToAnotherFolderWritesTheSuffixedCopyAndLeavesTheOriginal()
         {
             string folder = Path.Combine(fx.Folder, "other");
-            string a = Batch.Write(folder, "a.dwg")[0];
+            string[] files = Batch.Write(folder, "a.dwg", "b.dwg");
+            string a = files[0];
             DateTime date = new DateTime(2020, 1, 2, 3, 4, 5);
             File.SetLastWriteTime(a, date);
             string target = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
@@ -141,11 +143,17 @@ namespace BelneNor.Tests
                 Ui.Click(s.getRdSaveFldr());
                 s.getTxtBoxSaveFldr().Text = target;
                 s.getTxtBoxSuffix().Text = "-clean";
-                c.addFilestoList(new[] { a });
+                c.addFilestoList(files);
 
-                Batch.Purge(c);
+                using (new FileStream(Path.Combine(target, "b-clean.dwg"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Batch.Purge(c);
+                }
 
-                Assert.Equal(new[] { Batch.Info(enumBatchInfoTexts.Info6) }, Batch.Rows(c, "DwgStatus"));
+                Assert.Equal(new[] { enumDrawingResult.Purged, enumDrawingResult.Failed }, c.getModel().FileItemsCol.Select(i => i.MyResult).ToArray());
+                Assert.Equal(Batch.Info(enumBatchInfoTexts.Info6), Batch.Rows(c, "DwgStatus")[0]);
+                Assert.NotEqual(Batch.Info(enumBatchInfoTexts.Info6), Batch.Rows(c, "DwgStatus")[1]);
+                Assert.EndsWith(Batch.Info(enumBatchInfoTexts.Info32) + ":1", c.getMyView().getStatusLabelDwgInfo().Text);
                 string copy = Path.Combine(target, "a-clean.dwg");
                 Assert.StartsWith("AC1032", File.ReadAllText(copy));
                 Assert.DoesNotContain("Old-Grid", File.ReadAllText(copy));

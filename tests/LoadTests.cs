@@ -86,6 +86,17 @@ namespace BelneNor.Tests
                 DwgPurgeTests.With(() => Assert.Equal("[Info center] Drawing Purge: " + told + Environment.NewLine, open(dwg)), "rdDGNFoundInfoCenter=True");
                 DwgPurgeTests.With(() => Assert.Equal("", open(plain)), "rdDGNFoundCommandLine=True");
                 DwgPurgeTests.With(() => Assert.Equal("", open(dwg)), "rdDGNFoundCommandLine=True", "chkScanforDGNonStart=False");
+                // A language file that stops before Info18 tells nothing.
+                var texts = PurgeSettingsFiles.dictInfoText;
+                PurgeSettingsFiles.dictInfoText = texts.Where(t => t.Key < Models.enumBatchInfoTexts.Info18).ToDictionary(t => t.Key, t => t.Value);
+                try
+                {
+                    DwgPurgeTests.With(() => Assert.Equal("", open(dwg)), "rdDGNFoundCommandLine=True");
+                }
+                finally
+                {
+                    PurgeSettingsFiles.dictInfoText = texts;
+                }
             }, new[] { "chkScanforDGNonStart=True" }.Concat(off).ToArray());
         }
 

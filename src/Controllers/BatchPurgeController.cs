@@ -821,8 +821,13 @@ namespace BelneNor.Controllers
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // A drawing whose purge or save throws is reported as failed with the error.
+                    itm.MyResult = enumDrawingResult.Failed;
+                    itm.getMainItem(enumMainTags.DwgStatus).Info = ex.Message;
+                    mainprog.citem = itm;
+                    mainprog.failed++;
                 }
                 // The "drawing" or "drawings" wording follows the total count: one or fewer uses
                 // the singular text.

@@ -122,6 +122,7 @@ namespace BelneNor.Controllers
             // Attached after DataSource is set, so binding the list does not fire this handler and
             // overwrite model.SaveVersion.
             view.getCmbVersions().SelectedValueChanged += new EventHandler(Version_SelectedValueChanged);
+            view.getTxtBoxSaveFldr().Text = model.SavetoPath;
             view.getTxtBoxSuffix().TextChanged += new EventHandler(Suffix_TextChanged);
             view.getTxtBoxSaveFldr().TextChanged += new EventHandler(SaveToFolder_TextChanged1);
 

@@ -457,7 +457,8 @@ namespace BelneNor.Other {
                         }
 
                     }
-                } catch {
+                } catch (Exception e) {
+                    return e.Message;
                 }
             } catch (Autodesk.AutoCAD.Runtime.Exception e) {
                 return e.Message;
@@ -508,8 +509,8 @@ namespace BelneNor.Other {
                         }
                     }
 
-                } catch (Exception) {
-
+                } catch (Exception ex) {
+                    return ex.Message;
                 }
             } catch (Autodesk.AutoCAD.Runtime.Exception ex) {
                 return ex.Message;
@@ -661,7 +662,8 @@ namespace BelneNor.Other {
                             return "Cancelled";  //Cancelled
                         }
                     }
-                } catch {
+                } catch (Exception e) {
+                    return e.Message;
                 }
             } catch (Autodesk.AutoCAD.Runtime.Exception e) {
                 return e.Message;
@@ -697,7 +699,8 @@ namespace BelneNor.Other {
                             return "Cancelled";  //Cancelled
                         }
                     }
-                } catch {
+                } catch (Exception e) {
+                    return e.Message;
                 }
             } catch (Autodesk.AutoCAD.Runtime.Exception e) {
                 return e.Message;
@@ -835,13 +838,17 @@ namespace BelneNor.Other {
         #endregion
 
         public void Dispose() {
-            // Both disposals depend on _tr being set; _db is disposed even when it came from the
-            // caller or, after an xref scan, from an xref graph node.
+            // Only the database that BatchPurgeProcess reads for a batch item (mypath) is this
+            // class's own; the caller's drawing and the xref databases stay open.
             if(_tr != null) {
                 _tr.Dispose();
+            }
+            if (mypath != null && _db != null) {
                 _db.Dispose();
             }
-           
+            if (msgFltr != null) {
+                System.Windows.Forms.Application.RemoveMessageFilter(msgFltr);
+            }
         }
 
     }

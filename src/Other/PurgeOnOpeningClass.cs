@@ -112,9 +112,9 @@ namespace BelneNor.Other
                 // throws here.
                 if(ls[0].Value > 0 || ls[1].Value > 0)
                 {
-                    // dictInfoText can be empty when the language file failed to load; the Info18
-                    // lookup would then throw KeyNotFoundException.
-                    if (PurgeSettingsFiles.dictInfoText != null)
+                    // dictInfoText lacks Info18 when the language file failed to load, and then
+                    // no message is told.
+                    if (PurgeSettingsFiles.dictInfoText.ContainsKey(enumBatchInfoTexts.Info18))
                     {
                         // Example: counts 3 and 0 give "<Info18>!!!", then one line per count,
                         // such as "<key>: 3".
