@@ -123,7 +123,7 @@ namespace BelneNor.Tests
             }
             finally
             {
-                PurgeSettingsFiles.UpadateRegistry("JALROZALanguage", "English");
+                PurgeSettingsFiles.UpdateRegistry("JALROZALanguage", "English");
                 PurgeSettingsFiles.defaultlang = "English";
                 PurgeSettingsFiles.fileLangXML = lang;
                 File.Delete(extra);

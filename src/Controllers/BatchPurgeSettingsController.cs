@@ -32,11 +32,11 @@ namespace BelneNor.Controllers
         {
             view = new tabBatchPurgeSettings();
             model = parentmodel;
-            Initialiaze();
+            Initialize();
 
         }
 
-        private void Initialiaze()
+        private void Initialize()
         {
             // Each purge option is subscribed before being added so later model-side changes
             // (Select All, Clear All) are mirrored into the list.
@@ -181,7 +181,7 @@ namespace BelneNor.Controllers
             if (filepath != null)
             {
                 view.getTxtBoxStngFileLoc().Text = filepath;
-                PurgeSettingsFiles.UpadateRegistry("JALROZABatchPurgeSettings", filepath);
+                PurgeSettingsFiles.UpdateRegistry("JALROZABatchPurgeSettings", filepath);
             }
             else
             {
@@ -303,7 +303,7 @@ namespace BelneNor.Controllers
         private void Hd_SelectionChanged1(enumPurgeTags mytag)
         {
             // First() throws if no item carries the tag; every purge option is added to the list
-            // in Initialiaze, so a match is expected.
+            // in Initialize, so a match is expected.
             Options<enumPurgeTags> option = view.getPurgeCheckList().Items.Cast<Options<enumPurgeTags>>().Where(c => c.MyTag == mytag).First();
             view.getPurgeCheckList().SetItemChecked(view.getPurgeCheckList().Items.IndexOf(option), option.IsSelected); 
         }

@@ -23,7 +23,7 @@ namespace BelneNor.Controllers
 		{
             view = new tabDwgPurgeSettings();
 			model = new DrawingPurgeSettingsModel();
-            Initialiaze();
+            Initialize();
 		}
         
         public tabDwgPurgeSettings getMyView()
@@ -36,7 +36,7 @@ namespace BelneNor.Controllers
             return model;
         }
 
-        private void Initialiaze()
+        private void Initialize()
         {
             // Purge options are loaded from the settings file, shown in the list and kept in the
             // model so Select All and Clear All can iterate them.
@@ -161,7 +161,7 @@ namespace BelneNor.Controllers
             if (filepath != null)
             {
                 view.getTxtBoxStngFileLoc().Text = filepath;
-                PurgeSettingsFiles.UpadateRegistry("BelneNorSettings", filepath);
+                PurgeSettingsFiles.UpdateRegistry("BelneNorSettings", filepath);
 
             }
             else

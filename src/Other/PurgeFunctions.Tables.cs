@@ -58,7 +58,7 @@ namespace BelneNor.Other {
                     _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
                     ictr++;
                     string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
-                    if (DwgPurgeProgres(donemsg)) {
+                    if (DwgPurgeProgress(donemsg)) {
                         return "Cancelled";  //Cancelled
                     }
                 }

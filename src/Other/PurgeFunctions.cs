@@ -73,7 +73,7 @@ namespace BelneNor.Other {
                 // user setting.
                 typeOfProgress = model.ShowInStatus.IsSelected ? enumTypeofProgressbar.Statusline : enumTypeofProgressbar.NewWindow;
                 // The message filter lets an Esc key press be noticed during the status line
-                // purge; DwgPurgeProgres reads bCanceled from it.
+                // purge; DwgPurgeProgress reads bCanceled from it.
                 msgFltr = new MyMessageFilter();
                 System.Windows.Forms.Application.AddMessageFilter(msgFltr);
             } else {
@@ -204,7 +204,7 @@ namespace BelneNor.Other {
                 foreach (var item in model.PurgeOptions) {
                    purgeName = item.Text;
                    
-                   // cancelreqstd is set by DwgPurgeProgres, so once any option is cancelled every
+                   // cancelreqstd is set by DwgPurgeProgress, so once any option is cancelled every
                    // later option is recorded as cancelled without running.
                    if (cancelreqstd) {
                        // dictRslts is keyed by option text, so two options with the same text
@@ -231,7 +231,7 @@ namespace BelneNor.Other {
             System.Windows.Forms.Application.RemoveMessageFilter(msgFltr);
         }
 
-        #region BatchPurgeFuntions
+        #region BatchPurgeFunctions
         /// <summary>
         /// Used for BatchPurgeController
         /// </summary>
@@ -452,7 +452,7 @@ namespace BelneNor.Other {
                         _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
                         // After a cancel the scales already erased stay erased once the caller
                         // commits; only the remaining ones are skipped.
-                        if (DwgPurgeProgres(donemsg)) {
+                        if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
 
@@ -504,7 +504,7 @@ namespace BelneNor.Other {
                         ictr++;
 
                         string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
-                        if (DwgPurgeProgres(donemsg)) {
+                        if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
                     }
@@ -549,7 +549,7 @@ namespace BelneNor.Other {
                     _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
                     ictr++;
                     string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
-                    if (DwgPurgeProgres(donemsg)) {
+                    if (DwgPurgeProgress(donemsg)) {
                         return "Cancelled";  //Cancelled
                     }
                 }
@@ -593,7 +593,7 @@ namespace BelneNor.Other {
                         ictr++;
 
                         string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
-                        if (DwgPurgeProgres(donemsg)) {
+                        if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
                     }
@@ -658,7 +658,7 @@ namespace BelneNor.Other {
                         // Database.Purge.
                         _tr.GetObject(thelinetype, OpenMode.ForWrite).Erase();
 
-                        if (DwgPurgeProgres(donemsg)) {
+                        if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
                     }
@@ -695,7 +695,7 @@ namespace BelneNor.Other {
                             KeanStaticClass.EraseReferencedAnonBlocks(_tr, dbo);
                         }
 
-                        if (DwgPurgeProgres(donemsg)) {
+                        if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
                     }
@@ -745,7 +745,7 @@ namespace BelneNor.Other {
                 foreach (ObjectId ltr in lt) {
                     ictr++;
 
-                    DwgPurgeProgres($"{ictr} found Searching entity: {ltr.ObjectClass.DxfName}");
+                    DwgPurgeProgress($"{ictr} found Searching entity: {ltr.ObjectClass.DxfName}");
                     DBObject dbo = tr.GetObject(ltr, OpenMode.ForRead);
                     // Only linetypes that have an extension dictionary can carry the DGNLSDEF
                     // entry.
@@ -791,7 +791,7 @@ namespace BelneNor.Other {
             }
         }
 
-        private bool DwgPurgeProgres(string msg) {
+        private bool DwgPurgeProgress(string msg) {
             bool ret = false;
             switch (typeOfProgress) {
 

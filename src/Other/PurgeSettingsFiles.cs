@@ -118,7 +118,7 @@ namespace BelneNor.Other
         /// </summary>
         /// <param name="name"></param>
         /// <param name="value"></param>
-        public static void UpadateRegistry(string name, string value)
+        public static void UpdateRegistry(string name, string value)
         {
             // Both branches write the property; the section is created first when it does not
             // exist yet.
