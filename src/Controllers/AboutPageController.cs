@@ -36,9 +36,9 @@ namespace BelneNor.Controllers
             // handler is attached, so the initial selection never writes the registry.
             view.getcmbLang().SelectedValue = PurgeSettingsFiles.dictLanguages[PurgeSettingsFiles.defaultlang];
             view.getcmbLang().SelectedValueChanged += new EventHandler(cmbLanguage_SelectedValueChanged);
-            view.getlblHelp().Click += new EventHandler(AboutPageController_Click);
+            view.getlblHelp().Click += new EventHandler(LblHelp_Click);
         }
-        void AboutPageController_Click(object sender, EventArgs e)
+        void LblHelp_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start (new ProcessStartInfo(@"https://help.example/dwg-purge/localization"));
         }

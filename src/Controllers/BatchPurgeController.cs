@@ -171,9 +171,9 @@ namespace BelneNor.Controllers
             view.getCmbDwgVersion().DataSource = new BindingSource(model.DwgVersions, null);
             view.getCmbDwgVersion().DisplayMember = "Value";
             view.getCmbDwgVersion().ValueMember = "Key";
-            model.DwgVersionChanged += new BatchPurgeModel.VersionChanged(Stngsmodel_DwgVersionChanged);
+            model.DwgVersionChanged += new BatchPurgeModel.VersionChanged(Model_DwgVersionChanged);
             model.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Model_PropertyChanged);
-            view.getCmbDwgVersion().SelectedValueChanged += new System.EventHandler(BatchPurgeSettingsController_SelectedValueChanged);
+            view.getCmbDwgVersion().SelectedValueChanged += new System.EventHandler(Version_SelectedValueChanged);
 
             view.getTxtPastdFldr().KeyUp += new KeyEventHandler(BatchPurgeController_KeyUp);
             view.getFilesListView().DoubleClick += new EventHandler(BatchPurgeController_DoubleClick);
@@ -193,7 +193,7 @@ namespace BelneNor.Controllers
             // The context menu items are looked up by name and cast. A missing name or an item
             // that is not a ToolStripMenuItem throws here, during construction.
             ToolStripMenuItem mnuPurge = (ToolStripMenuItem)view.getRightClickMenu().Items["toolstripItemsToPurge"];
-            mnuPurge.DropDownOpening += new System.EventHandler(Xx_DropDownOpening);
+            mnuPurge.DropDownOpening += new System.EventHandler(MnuPurge_DropDownOpening);
 
             ToolStripMenuItem mnuSelectFiles = (ToolStripMenuItem)view.getRightClickMenu().Items["toolstripSelectDrawings"];
             mnuSelectFiles.Click += new EventHandler(BrowseFile_Click);
@@ -358,14 +358,14 @@ namespace BelneNor.Controllers
             {
                 itm.SelectionChanged += new BelneNor.Models.Options<enumMainTags>.MySelectionChanged(maintag_SelectionChanged);
                 // A width of 0 hides the column of an option that is not selected;
-                // Hd_SelectionChanged and maintag_SelectionChanged toggle it between 0 and 100.
+                // Option_SelectionChanged and maintag_SelectionChanged toggle it between 0 and 100.
                 addcolumn(itm.MyTag.ToString(), itm.Text, (itm.IsSelected ? 100 : 0), true);
                 model.MainOptions.Add(itm);
             }
 
             foreach (BelneNor.Models.Options<enumPurgeTags> itm in XMLFunctions.getTags<enumPurgeTags>(true))
             {
-                itm.SelectionChanged += new BelneNor.Models.Options<enumPurgeTags>.MySelectionChanged(Hd_SelectionChanged);
+                itm.SelectionChanged += new BelneNor.Models.Options<enumPurgeTags>.MySelectionChanged(Option_SelectionChanged);
                 addcolumn(itm.MyTag.ToString(), itm.Text, (itm.IsSelected ? 100 : 0), false);
                 model.PurgeOptions.Add(itm);
             }
@@ -376,7 +376,7 @@ namespace BelneNor.Controllers
 
             foreach (BelneNor.Models.Options<enumBatchPurgeGeneralTags> itm in XMLFunctions.getTags<enumBatchPurgeGeneralTags>(true))
             {
-                itm.SelectionChanged += new BelneNor.Models.Options<enumBatchPurgeGeneralTags>.MySelectionChanged(Hd_SelectionChanged);
+                itm.SelectionChanged += new BelneNor.Models.Options<enumBatchPurgeGeneralTags>.MySelectionChanged(Option_SelectionChanged);
                 model.GeneralOptions.Add(itm);
 
                 // Not every general option has a quick checkbox on the view; getChkQuick returns
@@ -394,7 +394,7 @@ namespace BelneNor.Controllers
             
             foreach (BelneNor.Models.Options<enumDrawingSaveOptions> itm in XMLFunctions.getTags<enumDrawingSaveOptions>(true))
             {
-                itm.SelectionChanged += new BelneNor.Models.Options<enumDrawingSaveOptions>.MySelectionChanged(Hd_SelectionChanged);
+                itm.SelectionChanged += new BelneNor.Models.Options<enumDrawingSaveOptions>.MySelectionChanged(Option_SelectionChanged);
                 model.SaveOptions.Add(itm);
             }
         }
@@ -458,7 +458,7 @@ namespace BelneNor.Controllers
             }
         }
 
-        private void Xx_DropDownOpening(object sender, EventArgs e)
+        private void MnuPurge_DropDownOpening(object sender, EventArgs e)
         {
             ToolStripMenuItem tlstp = (ToolStripMenuItem)sender;
             // The submenu is rebuilt every time it opens so that the check marks show the current
@@ -492,19 +492,19 @@ namespace BelneNor.Controllers
             tmpitem.IsSelected = tmpchk.Checked;
         }
 
-        private void Stngsmodel_DwgVersionChanged(Autodesk.AutoCAD.DatabaseServices.DwgVersion mytag)
+        private void Model_DwgVersionChanged(Autodesk.AutoCAD.DatabaseServices.DwgVersion mytag)
         {
             view.getCmbDwgVersion().SelectedValue = mytag;
         }
 
-        private void BatchPurgeSettingsController_SelectedValueChanged(object sender, System.EventArgs e)
+        private void Version_SelectedValueChanged(object sender, System.EventArgs e)
         {
             System.Windows.Forms.ComboBox cmb = (System.Windows.Forms.ComboBox)sender;
             // SelectedItem is a KeyValuePair because the combo is bound to the DwgVersions pairs.
             model.SaveVersion = ((KeyValuePair<Autodesk.AutoCAD.DatabaseServices.DwgVersion, string>)cmb.SelectedItem).Key;
         }
 
-        void Hd_SelectionChanged(enumPurgeTags mytag)
+        void Option_SelectionChanged(enumPurgeTags mytag)
         {
             BelneNor.Models.Options<enumPurgeTags> tmpitm = model.getOption(mytag);
             // Columns are keyed by the enum name given in addcolumn.
@@ -523,7 +523,7 @@ namespace BelneNor.Controllers
         /// This is an overload picked by enum type; each options group subscribes to its own
         /// version.
         /// </summary>
-        private void Hd_SelectionChanged(enumBatchPurgeGeneralTags mytag)
+        private void Option_SelectionChanged(enumBatchPurgeGeneralTags mytag)
         {
             BelneNor.Models.Options<enumBatchPurgeGeneralTags> tmpitm = model.getOption(mytag);
             if (view.getChkQuick(mytag) != null)
@@ -535,7 +535,7 @@ namespace BelneNor.Controllers
             resetStatusLabel();
         }
 
-        private void Hd_SelectionChanged(enumDrawingSaveOptions mytag)
+        private void Option_SelectionChanged(enumDrawingSaveOptions mytag)
         {
             BelneNor.Models.Options<enumDrawingSaveOptions> tmpitm = model.getOption(mytag);
             model.SaveOption = mytag;

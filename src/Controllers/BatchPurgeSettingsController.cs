@@ -42,7 +42,7 @@ namespace BelneNor.Controllers
             // (Select All, Clear All) are mirrored into the list.
             foreach (Options<enumPurgeTags> option in model.PurgeOptions)
             {
-                option.SelectionChanged += new Options<enumPurgeTags>.MySelectionChanged(Hd_SelectionChanged1);
+                option.SelectionChanged += new Options<enumPurgeTags>.MySelectionChanged(PurgeOption_SelectionChanged);
                 view.getPurgeCheckList().Items.Add(option, option.IsSelected);
             }
 
@@ -55,7 +55,7 @@ namespace BelneNor.Controllers
 
             foreach (Options<enumBatchPurgeGeneralTags> option in model.GeneralOptions)
             {
-                option.SelectionChanged += new Options<enumBatchPurgeGeneralTags>.MySelectionChanged(Hd_SelectionChanged);
+                option.SelectionChanged += new Options<enumBatchPurgeGeneralTags>.MySelectionChanged(GeneralOption_SelectionChanged);
                 if (option.MyTag == enumBatchPurgeGeneralTags.AuditDatabase)
                 {
                     // On AutoCAD releases with major version 19 or lower the audit option is shown
@@ -75,20 +75,20 @@ namespace BelneNor.Controllers
 
             // Each save option is tied to its radio button, and the selected one is copied into
             // model.SaveOption so the model starts consistent with the buttons.
-            foreach (Options<enumDrawingSaveOptions> hd in model.SaveOptions)
+            foreach (Options<enumDrawingSaveOptions> option in model.SaveOptions)
             {
-                switch(hd.MyTag)
+                switch(option.MyTag)
                 {
                     case enumDrawingSaveOptions.ReplaceDwg:
-                        updateRadioBtn(view.getRdReplace(), hd);
+                        updateRadioBtn(view.getRdReplace(), option);
                         break;
 
                     case enumDrawingSaveOptions.SavetoDiffFolder:
-                        updateRadioBtn(view.getRdSaveFldr(), hd);
+                        updateRadioBtn(view.getRdSaveFldr(), option);
                         break;
 
                     case enumDrawingSaveOptions.DontSave:
-                        updateRadioBtn(view.getRdDontSave(), hd);
+                        updateRadioBtn(view.getRdDontSave(), option);
                         break;
                 }
             }
@@ -99,14 +99,14 @@ namespace BelneNor.Controllers
             view.getMainCheckList().ItemCheck += new ItemCheckEventHandler(Controller_ItemCheck<enumMainTags>);
             view.getGeneralCheckList().ItemCheck += new ItemCheckEventHandler(Controller_ItemCheck<enumBatchPurgeGeneralTags>);
 
-            view.getBtnSaveFldr().Click += new EventHandler(getSaveToFolder_Click);
+            view.getBtnSaveFldr().Click += new EventHandler(ButtonSaveFolder_Click);
             view.getBtnSelectAll().Click += new EventHandler(ButtonSelectAll_Click);
             view.getBtnClearAll().Click += new EventHandler(ButtonClearAll_Click);
             view.getBtnClrPurged().Click += new EventHandler(ButtonPurgeColor_Click);
             view.getBtnClrFailed().Click += new EventHandler(ButtonFailedColor_Click);
             view.getBtnColorReset().Click += new EventHandler(ButtonResetColor_Click);
 			view.getBtnRelocateSettings().Click += new EventHandler(ButtonRelocStngFile_Click);
-            view.getLblStngLoc().Click += new EventHandler(DwgSettingsController_Click1);
+            view.getLblStngLoc().Click += new EventHandler(LblStngLoc_Click);
 
             view.getBtnClrPurged().BackColor = model.PurgeColor;
             view.getBtnClrFailed().BackColor = model.FailedColor;
@@ -124,7 +124,7 @@ namespace BelneNor.Controllers
             view.getCmbVersions().SelectedValueChanged += new EventHandler(Version_SelectedValueChanged);
             view.getTxtBoxSaveFldr().Text = model.SavetoPath;
             view.getTxtBoxSuffix().TextChanged += new EventHandler(Suffix_TextChanged);
-            view.getTxtBoxSaveFldr().TextChanged += new EventHandler(SaveToFolder_TextChanged1);
+            view.getTxtBoxSaveFldr().TextChanged += new EventHandler(SaveToFolder_TextChanged);
 
             UpdateControlText(view.getBtnClearAll(), enumBatchDialogTags.btnClearAll);
             UpdateControlText(view.getBtnSelectAll(), enumBatchDialogTags.btnSelectAll);
@@ -157,7 +157,7 @@ namespace BelneNor.Controllers
         /// Opens Explorer with the settings file selected, or shows a two-second tooltip if the
         /// path in the text box no longer exists.
         /// </summary>
-        void DwgSettingsController_Click1(object sender, EventArgs e)
+        void LblStngLoc_Click(object sender, EventArgs e)
         {
             if (File.Exists(view.getTxtBoxStngFileLoc().Text))
             {
@@ -232,7 +232,7 @@ namespace BelneNor.Controllers
             return clr;
         }
 
-        private void SaveToFolder_TextChanged1(object sender, EventArgs e)
+        private void SaveToFolder_TextChanged(object sender, EventArgs e)
         {
             // Every keystroke updates the model; the model reports validity back through the
             // IsValidSavePath property change.
@@ -281,8 +281,8 @@ namespace BelneNor.Controllers
         }
 
         /// <summary>
-        /// Changing IsSelected raises SelectionChanged, and Hd_SelectionChanged1 updates the
-        /// checklist, so only the model is touched here.
+        /// Changing IsSelected raises SelectionChanged, and PurgeOption_SelectionChanged updates
+        /// the checklist, so only the model is touched here.
         /// </summary>
         private void ButtonSelectAll_Click(object sender, EventArgs e)
         {
@@ -300,7 +300,7 @@ namespace BelneNor.Controllers
             }
         }
 
-        private void Hd_SelectionChanged1(enumPurgeTags mytag)
+        private void PurgeOption_SelectionChanged(enumPurgeTags mytag)
         {
             // First() throws if no item carries the tag; every purge option is added to the list
             // in Initialize, so a match is expected.
@@ -308,7 +308,7 @@ namespace BelneNor.Controllers
             view.getPurgeCheckList().SetItemChecked(view.getPurgeCheckList().Items.IndexOf(option), option.IsSelected); 
         }
 
-        private void Hd_SelectionChanged(enumBatchPurgeGeneralTags mytag)
+        private void GeneralOption_SelectionChanged(enumBatchPurgeGeneralTags mytag)
         {
             Options<enumBatchPurgeGeneralTags> option = view.getGeneralCheckList().Items.Cast<Options<enumBatchPurgeGeneralTags>>().Where(c => c.MyTag == mytag).First();
             view.getGeneralCheckList().SetItemChecked(view.getGeneralCheckList().Items.IndexOf(option), option.IsSelected);
@@ -329,7 +329,7 @@ namespace BelneNor.Controllers
             model.SaveVersion = ((KeyValuePair<DwgVersion, string>)cmb.SelectedItem).Key;
         }
 
-        private void getSaveToFolder_Click(object sender, EventArgs e)
+        private void ButtonSaveFolder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dlg = new FolderBrowserDialog();
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -346,15 +346,15 @@ namespace BelneNor.Controllers
         /// The CheckedChanged handler is attached before Checked is set, so setting an initially
         /// selected button already runs Btn_CheckedChanged.
         /// </summary>
-        private void updateRadioBtn(RadioButton rdbtn, Options<enumDrawingSaveOptions> hd)
+        private void updateRadioBtn(RadioButton rdbtn, Options<enumDrawingSaveOptions> option)
         {
-            rdbtn.Text = hd.Text;
-            rdbtn.Tag = hd;
+            rdbtn.Text = option.Text;
+            rdbtn.Tag = option;
             rdbtn.CheckedChanged += new EventHandler(Btn_CheckedChanged<enumDrawingSaveOptions>);
-            rdbtn.Checked = hd.IsSelected;
-            if(hd.IsSelected)
+            rdbtn.Checked = option.IsSelected;
+            if(option.IsSelected)
             {
-                model.SaveOption = hd.MyTag;
+                model.SaveOption = option.MyTag;
             }
         }
 
@@ -365,9 +365,9 @@ namespace BelneNor.Controllers
         private void Btn_CheckedChanged<T>(object sender, EventArgs e)
         {
             RadioButton rdbtn = (RadioButton)sender;
-            Options<enumDrawingSaveOptions> hd = (Options<enumDrawingSaveOptions>)rdbtn.Tag;
-            hd.IsSelected = rdbtn.Checked;
-            model.SaveOption = hd.MyTag;
+            Options<enumDrawingSaveOptions> option = (Options<enumDrawingSaveOptions>)rdbtn.Tag;
+            option.IsSelected = rdbtn.Checked;
+            model.SaveOption = option.MyTag;
             
         }
 

@@ -50,15 +50,15 @@ namespace BelneNor.Controllers
             // Each option is read into the model first and then bound to its control; the binding
             // sets Checked, which fires the handler and writes the same value back to the file.
             model.XrefPurgeAlways = XMLFunctions.getInfo(enumDwgPurgeOptions.rdXrefAlwaysPurge, false);
-            updateRadioBtn1(view.getRdXrefPurge(), model.XrefPurgeAlways);
+            updateRadioBtn(view.getRdXrefPurge(), model.XrefPurgeAlways);
             model.XrefPurgeNever = XMLFunctions.getInfo(enumDwgPurgeOptions.rdXrefNeverPurge, false);
-            updateRadioBtn1(view.getRdXrefDont(), model.XrefPurgeNever);
+            updateRadioBtn(view.getRdXrefDont(), model.XrefPurgeNever);
             model.XrefPurgePrompt = XMLFunctions.getInfo(enumDwgPurgeOptions.rdXrefPromptPurge, false);
-            updateRadioBtn1(view.getRdXrefPrompt(), model.XrefPurgePrompt);
+            updateRadioBtn(view.getRdXrefPrompt(), model.XrefPurgePrompt);
             model.ShowPrWindow = XMLFunctions.getInfo(enumDwgPurgeOptions.chkShowProgressInWindow, false);
-            updateRadioBtn1(view.getRdShowInWindow(), model.ShowPrWindow);
+            updateRadioBtn(view.getRdShowInWindow(), model.ShowPrWindow);
             model.ShowInStatus = XMLFunctions.getInfo(enumDwgPurgeOptions.chkShowProgressInStatus, false);
-            updateRadioBtn1(view.getRdPurgePrgrsStatus(), model.ShowInStatus);
+            updateRadioBtn(view.getRdPurgePrgrsStatus(), model.ShowInStatus);
             model.ShowPopWindow = XMLFunctions.getInfo(enumDwgPurgeOptions.chkShowTextWindow, false);
             updateChkBox(view.getChkShowPopWindow(), model.ShowPopWindow);
             model.ShowSlctDRslt = XMLFunctions.getInfo(enumDwgPurgeOptions.chkShowDwgPurgeRsltsSlctd, false);
@@ -70,14 +70,14 @@ namespace BelneNor.Controllers
             model.DGNScanAtStart = XMLFunctions.getInfo(enumDwgPurgeOptions.chkScanforDGNonStart, false);
             updateChkBox(view.getChkScanDGN(), model.DGNScanAtStart);
             model.DGNAtCmdLine = XMLFunctions.getInfo(enumDwgPurgeOptions.rdDGNFoundCommandLine, false);
-            updateRadioBtn1(view.getRdShowDGNCmd(), model.DGNAtCmdLine);
+            updateRadioBtn(view.getRdShowDGNCmd(), model.DGNAtCmdLine);
             model.DGNAtInfoCenter = XMLFunctions.getInfo(enumDwgPurgeOptions.rdDGNFoundInfoCenter, false);
-            updateRadioBtn1(view.getRdShowDGNInfo(), model.DGNAtInfoCenter);
+            updateRadioBtn(view.getRdShowDGNInfo(), model.DGNAtInfoCenter);
             model.DGNAtStatusBar = XMLFunctions.getInfo(enumDwgPurgeOptions.rdDGNFoundStatusBar, false);
-            updateRadioBtn1(view.getRdShowDGNStatus(), model.DGNAtStatusBar);
+            updateRadioBtn(view.getRdShowDGNStatus(), model.DGNAtStatusBar);
 
-            view.getBtnRelocateSettings().Click += new EventHandler(DwgSettingsController_Click);
-            view.getLblStngLoc().Click += new EventHandler(DwgSettingsController_Click1);
+            view.getBtnRelocateSettings().Click += new EventHandler(ButtonRelocStngFile_Click);
+            view.getLblStngLoc().Click += new EventHandler(LblStngLoc_Click);
             view.getTxtBoxStngFileLoc().Text = PurgeSettingsFiles.fileDwgPurgeXML;
             view.getBtnSelectAll().Click += new EventHandler(BtnSelectAll_Click);
             view.getBtnClearAll().Click += new EventHandler(BtnClearAll_Click);
@@ -103,7 +103,7 @@ namespace BelneNor.Controllers
             view.getToolTip().SetToolTip(cntl, dt.ToolTip);
         }
 
-        void DwgSettingsController_Click1(object sender, EventArgs e)
+        void LblStngLoc_Click(object sender, EventArgs e)
         {
             if (File.Exists(view.getTxtBoxStngFileLoc().Text))
             {
@@ -122,14 +122,14 @@ namespace BelneNor.Controllers
         /// </summary>
         private void DwgSettingsController_ItemCheck<T>(object sender, ItemCheckEventArgs e)
         {
-            Options<T> hd = ((Options<T>)((CheckedListBox)sender).Items[e.Index]);
+            Options<T> option = ((Options<T>)((CheckedListBox)sender).Items[e.Index]);
             switch (e.NewValue)
             {
                 case CheckState.Unchecked:                    
-                    hd.IsSelected = false;
+                    option.IsSelected = false;
                     break;
                 case CheckState.Checked:                    
-                    hd.IsSelected = true;                    
+                    option.IsSelected = true;                    
                     break;                
             }            
         }
@@ -154,7 +154,7 @@ namespace BelneNor.Controllers
         /// Moves the drawing settings file; a null path means relocation did not happen and the
         /// tooltip names the expected file.
         /// </summary>
-        private void DwgSettingsController_Click(object sender, EventArgs e)
+        private void ButtonRelocStngFile_Click(object sender, EventArgs e)
         {
             string xmlfilename = "BelneNorSettings.xml";
             string filepath = PurgeSettingsFiles.RelocateXMLFile(xmlfilename);
@@ -187,22 +187,22 @@ namespace BelneNor.Controllers
         /// The Option stored in Tag is what the CheckedChanged handler reads back, so Tag must be
         /// set before Checked.
         /// </summary>
-        private void updateRadioBtn1(RadioButton rdbtn, Option hd)
+        private void updateRadioBtn(RadioButton rdbtn, Option option)
         {
-            rdbtn.Text = hd.Text;
-            rdbtn.Tag = hd;
-            view.getToolTip().SetToolTip(rdbtn, hd.ToolTip);
+            rdbtn.Text = option.Text;
+            rdbtn.Tag = option;
+            view.getToolTip().SetToolTip(rdbtn, option.ToolTip);
             rdbtn.CheckedChanged += new EventHandler(Rdbtn_CheckedChanged);
-            rdbtn.Checked = hd.IsSelected;
+            rdbtn.Checked = option.IsSelected;
         }
 
-        private void updateChkBox(CheckBox chkbox, Option hd)
+        private void updateChkBox(CheckBox chkbox, Option option)
         {
-            chkbox.Text = hd.Text;
-            chkbox.Tag = hd;
-            view.getToolTip().SetToolTip(chkbox, hd.ToolTip);
+            chkbox.Text = option.Text;
+            chkbox.Tag = option;
+            view.getToolTip().SetToolTip(chkbox, option.ToolTip);
             chkbox.CheckedChanged += new EventHandler(Chkbox_CheckedChanged);
-            chkbox.Checked = hd.IsSelected;
+            chkbox.Checked = option.IsSelected;
         }
 
         /// <summary>
@@ -211,12 +211,12 @@ namespace BelneNor.Controllers
         void Chkbox_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox chkbx = (CheckBox)sender;
-            Option hd = (Option)chkbx.Tag;
-            hd.IsSelected = chkbx.Checked;
-            XMLFunctions.setValue(hd.MyTag.ToString(), hd.IsSelected.ToString(), false);
-            if (hd.MyTag == enumDwgPurgeOptions.chkScanforDGNonStart)
+            Option option = (Option)chkbx.Tag;
+            option.IsSelected = chkbx.Checked;
+            XMLFunctions.setValue(option.MyTag.ToString(), option.IsSelected.ToString(), false);
+            if (option.MyTag == enumDwgPurgeOptions.chkScanforDGNonStart)
             {
-                view.getGrpScanDGNOptns().Enabled = hd.IsSelected;
+                view.getGrpScanDGNOptns().Enabled = option.IsSelected;
             }
         }
 
@@ -227,9 +227,9 @@ namespace BelneNor.Controllers
         private void Rdbtn_CheckedChanged(object sender, EventArgs e)
         {
             RadioButton rdbtn = (RadioButton)sender;
-            Option hd = (Option)rdbtn.Tag;
-            hd.IsSelected = rdbtn.Checked;
-            XMLFunctions.setValue(hd.MyTag.ToString(), hd.IsSelected.ToString(), false);
+            Option option = (Option)rdbtn.Tag;
+            option.IsSelected = rdbtn.Checked;
+            XMLFunctions.setValue(option.MyTag.ToString(), option.IsSelected.ToString(), false);
         }
 
 
