@@ -28,7 +28,7 @@ namespace BelneNor.Controllers
         /// </summary>
         private const string myid = "MyID";
         /// <summary>
-        /// Characters that must not appear in the save suffix; see IsValidSuffix and
+        /// Characters that must not appear in the save suffix; see HasInvalidChar and
         /// CheckValidFailed.
         /// </summary>
         const string strInvalidChar = "?*<>\\/:|\"";
@@ -1133,11 +1133,11 @@ namespace BelneNor.Controllers
             }
         }
 
-        private void updatelistviewinfo<T>(int pos, T col, string msg)
+        private void updatelistviewinfo<T>(int id, T col, string msg)
         {
             // The row is found by the hidden ID text. First() throws if the row was removed while
             // a report was pending.
-            var obj = view.getFilesListView().Items.Cast<ListViewItem>().Where(c => c.SubItems[myid].Text == pos.ToString()).First();
+            var obj = view.getFilesListView().Items.Cast<ListViewItem>().Where(c => c.SubItems[myid].Text == id.ToString()).First();
             obj.SubItems[col.ToString()].Text = msg;
         }
 
@@ -1160,9 +1160,9 @@ namespace BelneNor.Controllers
                 updateinfo(tmpcol.Count, false);
         }
 
-        private void updatelistviewdisplay(int pos, bool sucs = true)
+        private void updatelistviewdisplay(int id, bool sucs = true)
         {
-            var obj = view.getFilesListView().Items.Cast<ListViewItem>().Where(c => c.SubItems[myid].Text == pos.ToString()).First();
+            var obj = view.getFilesListView().Items.Cast<ListViewItem>().Where(c => c.SubItems[myid].Text == id.ToString()).First();
             obj.EnsureVisible();
             // Image 0 is set when the row is created, 1 marks a purged file and 2 a failed one.
             obj.ImageIndex = (sucs ? 1 : 2);
@@ -1287,7 +1287,7 @@ namespace BelneNor.Controllers
         /// Returns true when testName contains any character from strInvalidChar; CheckValidFailed
         /// treats true as a rejected suffix.
         /// </summary>
-        private bool IsValidSuffix(string testName)
+        private bool HasInvalidChar(string testName)
         {
             string strTheseAreInvalidFileNameChars = strInvalidChar;
             char[] trg = strTheseAreInvalidFileNameChars.ToCharArray();
@@ -1319,7 +1319,7 @@ namespace BelneNor.Controllers
             }
 
             // An empty suffix is accepted; the file then keeps its original name.
-            if (model.Suffix != string.Empty && IsValidSuffix(model.Suffix))
+            if (model.Suffix != string.Empty && HasInvalidChar(model.Suffix))
             {
                 mainview.getMainTabControl().SelectTab(1);
                 model.IsValidSuffix = false;

@@ -16,7 +16,7 @@ namespace BelneNor.Models
         private Option showinstatus;
         private Option showrsltslctd;
         private Option showpopwindow;
-        private Option purgeatstart;
+        private Option scandgnatstart;
         private Option showatinfocenter;
         private Option showatstatusbar;
         private Option showatcmdline;
@@ -63,8 +63,8 @@ namespace BelneNor.Models
         }
         public Option DGNScanAtStart
         {
-            get { return purgeatstart; }
-            set { purgeatstart = value; }
+            get { return scandgnatstart; }
+            set { scandgnatstart = value; }
         }
         public Option DGNAtInfoCenter
         {

@@ -107,14 +107,14 @@ namespace BelneNor.Other {
 
         public string SaveDB(string path, DwgVersion ver, bool changedate) {
             // The drawing's write time is read before saving so it can be restored when changedate is false.
-            DateTime test = File.GetLastWriteTime(mypath);
+            DateTime lastwritetime = File.GetLastWriteTime(mypath);
             // SaveAs with the drawing's own security parameters keeps its existing security
             // settings.
             _db.SaveAs(path, true, ver, _db.SecurityParameters);
             if (!changedate) {
                 // Setting the write time back keeps the file's modified time as it was before the
                 // save.
-                File.SetLastWriteTime(path, test); //reset the original date and time of the drawing// 
+                File.SetLastWriteTime(path, lastwritetime); //reset the original date and time of the drawing// 
             }
             return External.BytesToString(new FileInfo(path).Length);
         }
@@ -241,7 +241,7 @@ namespace BelneNor.Other {
         public Tuple<bool, string, FileItem> BatchPurgeProcess(BatchPurgeModel model, FileItem item) {
             bool ret = false;
             string errmsg = null;
-            bool options = model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected;
+            bool createxreflist = model.getOption(enumBatchPurgeGeneralTags.CreateListofXrefs).IsSelected;
             string listprocessfiles = "...";
             try {
                 OnPurgeProgressing(string.Format("{0}{1}", PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info3], listprocessfiles));
@@ -256,7 +256,7 @@ namespace BelneNor.Other {
                 // no longer depend on reading the source file.
                 _db.CloseInput(true);
        
-                if (options) {
+                if (createxreflist) {
                     // Xrefs are only resolved when a list of them is wanted, which keeps the
                     // ordinary batch purge cheaper.
                     _db.ResolveXrefs(true, false);
@@ -275,19 +275,19 @@ namespace BelneNor.Other {
                         CollectDGNData();
                     }
 
-                    foreach (var mydgnitem in model.PurgeOptions) {
-                        OnPurgeProgressing(string.Format("{0}{1} {2}", PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info14], listprocessfiles, mydgnitem.Text));
-                        item.getPurgeItem(mydgnitem.MyTag).Info = mydgnitem.IsSelected ? getPurgeResult(mydgnitem.MyTag) : PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info12];// "not selected";
+                    foreach (var option in model.PurgeOptions) {
+                        OnPurgeProgressing(string.Format("{0}{1} {2}", PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info14], listprocessfiles, option.Text));
+                        item.getPurgeItem(option.MyTag).Info = option.IsSelected ? getPurgeResult(option.MyTag) : PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info12];// "not selected";
                     }
                     _tr.Commit();
                 }
                 ret = true;
 
-            } catch (Autodesk.AutoCAD.Runtime.Exception ans) {
-                errmsg = ans.Message;
+            } catch (Autodesk.AutoCAD.Runtime.Exception ex) {
+                errmsg = ex.Message;
                 // Only these known error codes are turned into friendly messages; every other code
                 // keeps the raw exception message.
-                switch (ans.ErrorStatus) {
+                switch (ex.ErrorStatus) {
                     case ErrorStatus.NotImplementedYet:
                         errmsg = string.Format("{0}{1}", "**", PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info66]);  //Corrupt
                         break;
@@ -319,9 +319,9 @@ namespace BelneNor.Other {
                 XrefGraph xg = _db.GetHostDwgXrefGraph(false);
                 // Node 0 of the xref graph is the host drawing, so the loop starts at 1.
                 for (int i = 1; i < xg.NumNodes; i++) {
-                    XrefGraphNode ber = xg.GetXrefNode(i);
-                    if (ber.XrefStatus == XrefStatus.Resolved) {
-                        mylist.Add(ber.Database.OriginalFileName);
+                    XrefGraphNode node = xg.GetXrefNode(i);
+                    if (node.XrefStatus == XrefStatus.Resolved) {
+                        mylist.Add(node.Database.OriginalFileName);
                     }
                 }
             } catch {
@@ -345,15 +345,15 @@ namespace BelneNor.Other {
                 // also skips any node with the host's name.
                 for (int i = 1; i < xg.NumNodes; i++) {
 
-                    XrefGraphNode btr = xg.GetXrefNode(i);
-                    if (btr.Name.ToLower() != currentDwgName.ToLower()) {
+                    XrefGraphNode node = xg.GetXrefNode(i);
+                    if (node.Name.ToLower() != currentDwgName.ToLower()) {
                         // Only top-level resolved xrefs are looked at, because unresolved ones
                         // have no database to read.
-                        if (!btr.IsNested &&
-                            btr.XrefStatus == XrefStatus.Resolved) {
+                        if (!node.IsNested &&
+                            node.XrefStatus == XrefStatus.Resolved) {
                             // _db now points at the xref database, so getDGNPurgeCount below
                             // counts that drawing's DGN data.
-                            _db = btr.Database;
+                            _db = node.Database;
                             var mylist = getDGNPurgeCount();
 
                             // An xref is listed only when it has DGN linetypes or strokes; when
@@ -363,7 +363,7 @@ namespace BelneNor.Other {
                                     continue;
                                 }
                             }
-                            XrefList.Add(btr.Database.OriginalFileName);
+                            XrefList.Add(node.Database.OriginalFileName);
 
                         }
                     }
@@ -683,10 +683,10 @@ namespace BelneNor.Other {
                 StartPurgeProgressbar(purgeName, ids.Count);
                 int ictr = 0;
                 try {
-                    foreach (ObjectId area in ids) {
+                    foreach (ObjectId stroke in ids) {
                         ictr++;
-                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, ids.Count, ids.Count - ictr, area.ObjectClass.DxfName);
-                        var dbo = _tr.GetObject(area, OpenMode.ForWrite);
+                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, ids.Count, ids.Count - ictr, stroke.ObjectClass.DxfName);
+                        var dbo = _tr.GetObject(stroke, OpenMode.ForWrite);
                         dbo.Erase();
                         // Symbol components are checked after Erase; for these,
                         // KeanStaticClass.EraseReferencedAnonBlocks is called with the erased

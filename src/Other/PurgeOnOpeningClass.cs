@@ -15,7 +15,7 @@ namespace BelneNor.Other
             DGNFoundStatusBar
         }
         Controllers.DwgSettingsController cntrl;
-        PurgeFunctions fun;
+        PurgeFunctions purgefunctions;
 
         enumDGNFoundMessage UserChoice = enumDGNFoundMessage.DGNFoundInfoCenter;
 
@@ -98,7 +98,7 @@ namespace BelneNor.Other
 
             // A new PurgeFunctions is built for each created document so the counts come from the
             // database that is active at that moment.
-            fun = new PurgeFunctions(Active.Database, cntrl.getMyModel(), true);
+            purgefunctions = new PurgeFunctions(Active.Database, cntrl.getMyModel(), true);
 
             // Read again on every document so a change to the message option takes effect on the
             // next drawing without reloading the add-in.
@@ -106,7 +106,7 @@ namespace BelneNor.Other
 
             if (cntrl.getMyModel().DGNScanAtStart.IsSelected)
             {
-                List<KeyValuePair<string, int>> ls = fun.getDGNPurgeCount();
+                List<KeyValuePair<string, int>> ls = purgefunctions.getDGNPurgeCount();
 
                 // Assumes getDGNPurgeCount returns at least two entries; an empty or one-item list
                 // throws here.
