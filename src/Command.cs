@@ -62,7 +62,7 @@ namespace BelneNor
                 pgfunctions.ProcessPurgeItems();
             }
             
-            string strintro = string.Format("\n{0} [Version: {1}, {2}]", "Drawing Purge", PurgeSettingsFiles.fvi.FileVersion, PurgeSettingsFiles.fvi.CompanyName);
+            string strintro = string.Format("\n{0} [Version: {1}, {2}]", PurgeSettingsFiles.strAppName, PurgeSettingsFiles.fvi.FileVersion, PurgeSettingsFiles.fvi.CompanyName);
             strintro = strintro + "\n------------------------------------------\n";
 
             // Column width is the longest result key plus five, so an empty result set gives a

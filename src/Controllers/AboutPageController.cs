@@ -25,7 +25,7 @@ namespace BelneNor.Controllers
         }
         void Initialize()
         {
-            view.getlblVersion().Text = string.Format("{0}\nVersion: {1}\n{2}\n{3}\nemail: {4}", "Drawing Purge",
+            view.getlblVersion().Text = string.Format("{0}\nVersion: {1}\n{2}\n{3}\nemail: {4}", PurgeSettingsFiles.strAppName,
                 PurgeSettingsFiles.fvi.FileVersion, PurgeSettingsFiles.fvi.CompanyName, strmyinfo, strmymail);
             // Binding a dictionary makes each item a KeyValuePair<string, string>. The handler
             // relies on this when it casts SelectedItem.
@@ -52,7 +52,7 @@ namespace BelneNor.Controllers
             {
                 // The registry stores the display key, while fileLangXML takes the mapped value.
                 // defaultlang is updated last, so the next comparison uses the new choice.
-                PurgeSettingsFiles.UpdateRegistry("JALROZALanguage", ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
+                PurgeSettingsFiles.UpdateRegistry(PurgeSettingsFiles.strJALROZALangFileName, ((KeyValuePair<string, string>)cmb.SelectedItem).Key);
                 PurgeSettingsFiles.fileLangXML = ((KeyValuePair<string, string>)cmb.SelectedItem).Value;
                 view.getlblLangInfo().Text =  PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info56];
                 PurgeSettingsFiles.defaultlang = ((KeyValuePair<string, string>)cmb.SelectedItem).Key;

@@ -323,8 +323,7 @@ namespace BelneNor.Controllers
             // scan completes.
             var directlist = mymixedlist.Where(xx => Directory.Exists(xx));
 
-            int tmp = addFilestoList(filelist.ToArray());
-            updateinfo(tmp, true);
+            updateinfo(addFilestoList(filelist.ToArray()), true);
 
             foreach (string itm in directlist.ToArray())
             {
@@ -1203,8 +1202,7 @@ namespace BelneNor.Controllers
         {
             bool tmpselected = model.getOption(tag).IsSelected;
             // The label shows the option text followed by "√" when selected or "X" when not.
-            string tmptxt = string.Format("{0}: {1}", model.getOption(tag).Text, (tmpselected) ? "√" : "X");
-            me.Text = tmptxt;
+            me.Text = string.Format("{0}: {1}", model.getOption(tag).Text, (tmpselected) ? "√" : "X");
             // A disabled general option is shown in gray; the save option label keeps its color.
             me.ForeColor = (tmpselected) ? Color.Black : Color.Gray;
         }
@@ -1212,8 +1210,7 @@ namespace BelneNor.Controllers
         private void setStatusTextAndColor(ToolStripStatusLabel me, enumDrawingSaveOptions tag)
         {
             bool tmpselected = model.getOption(tag).IsSelected;
-            string tmptxt = string.Format("{0}: {1}", model.getOption(tag).Text, (tmpselected) ? "√" : "X");
-            me.Text = tmptxt;
+            me.Text = string.Format("{0}: {1}", model.getOption(tag).Text, (tmpselected) ? "√" : "X");
         }
 
         private void CreateXrefTree()
@@ -1289,9 +1286,7 @@ namespace BelneNor.Controllers
         /// </summary>
         private bool HasInvalidChar(string testName)
         {
-            string strTheseAreInvalidFileNameChars = strInvalidChar;
-            char[] trg = strTheseAreInvalidFileNameChars.ToCharArray();
-            foreach (char chr in trg)
+            foreach (char chr in strInvalidChar)
             {
                 if (testName.IndexOf(chr) > -1)
                     return true;

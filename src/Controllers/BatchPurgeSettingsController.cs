@@ -176,12 +176,12 @@ namespace BelneNor.Controllers
         /// </summary>
         private void ButtonRelocStngFile_Click(object sender, EventArgs e)
         {
-            string xmlfilename = "JALROZABatchPurgeSettings.xml";
+            string xmlfilename = PurgeSettingsFiles.strJALROZABatchPurgeSetngsName + PurgeSettingsFiles.strfileext;
             string filepath = PurgeSettingsFiles.RelocateXMLFile(xmlfilename);
             if (filepath != null)
             {
                 view.getTxtBoxStngFileLoc().Text = filepath;
-                PurgeSettingsFiles.UpdateRegistry("JALROZABatchPurgeSettings", filepath);
+                PurgeSettingsFiles.UpdateRegistry(PurgeSettingsFiles.strJALROZABatchPurgeSetngsName, filepath);
             }
             else
             {

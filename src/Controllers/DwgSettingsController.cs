@@ -156,12 +156,12 @@ namespace BelneNor.Controllers
         /// </summary>
         private void ButtonRelocStngFile_Click(object sender, EventArgs e)
         {
-            string xmlfilename = "BelneNorSettings.xml";
+            string xmlfilename = PurgeSettingsFiles.strAVVADWGPurgeSetngsName + PurgeSettingsFiles.strfileext;
             string filepath = PurgeSettingsFiles.RelocateXMLFile(xmlfilename);
             if (filepath != null)
             {
                 view.getTxtBoxStngFileLoc().Text = filepath;
-                PurgeSettingsFiles.UpdateRegistry("BelneNorSettings", filepath);
+                PurgeSettingsFiles.UpdateRegistry(PurgeSettingsFiles.strAVVADWGPurgeSetngsName, filepath);
 
             }
             else

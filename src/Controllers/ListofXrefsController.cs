@@ -37,7 +37,7 @@ namespace BelneNor.Controllers
                     // The add button stays disabled while no referenced drawings are listed; a new
                     // dictionary must be assigned for this to fire, since adding to the existing
                     // one raises nothing.
-                    view.getBtnAddXref().Enabled = (model.XrefLists.Count == 0) ? false : true;
+                    view.getBtnAddXref().Enabled = model.XrefLists.Count != 0;
                     break;
             }
         }

@@ -373,13 +373,13 @@ namespace BelneNor.Other {
                        
                         //Show modal popup and wait for result
 
-                        if (System.Windows.Forms.MessageBox.Show($"{PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info20]} {XrefList.Count} {PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info67]}", "Drawing Purge" ,System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) 
+                        if (System.Windows.Forms.MessageBox.Show($"{PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info20]} {XrefList.Count} {PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info67]}", PurgeSettingsFiles.strAppName, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) 
                             == System.Windows.Forms.DialogResult.Yes) {
                             showXrefWindow();
                         } else {
                             // Answering No returns early, so XrefList keeps the drawings found but
                             // no window is shown.
-                            return result =  PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info48]; //"Xref Prompt scan cancelled";
+                            return PurgeSettingsFiles.dictInfoText[enumBatchInfoTexts.Info48]; //"Xref Prompt scan cancelled";
                         }
                         
                     } else {
@@ -428,7 +428,7 @@ namespace BelneNor.Other {
                         foreach (ObjectContext AOCEnum in AOCCol) {
                             AnnotationScale aScale = AOCEnum as AnnotationScale;
                             if (aScale != null) {
-                                purgeids.Add(new ObjectId((AOCEnum).UniqueIdentifier));
+                                purgeids.Add(new ObjectId(AOCEnum.UniqueIdentifier));
                             }
                         }
                     }

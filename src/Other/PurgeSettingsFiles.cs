@@ -67,10 +67,10 @@ namespace BelneNor.Other
                     using (IConfigurationSection jalrozaDESettings = autoDeskKey.CreateSubsection(strJALROZASectionName))
                     {
                         // store path of batch purge xml file
-                        jalrozaDESettings.WriteProperty(strJALROZABatchPurgeSetngsName, LocateFolder() + "JALROZABatchPurgeSettings.xml");
+                        jalrozaDESettings.WriteProperty(strJALROZABatchPurgeSetngsName, LocateFolder() + strJALROZABatchPurgeSetngsName + strfileext);
 
                         // store path of dwg purge  xml file
-                        jalrozaDESettings.WriteProperty(strAVVADWGPurgeSetngsName, LocateFolder() + "BelneNorSettings.xml");
+                        jalrozaDESettings.WriteProperty(strAVVADWGPurgeSetngsName, LocateFolder() + strAVVADWGPurgeSetngsName + strfileext);
 
                         // Stores a language name rather than a path; RetrieveFromRegistry builds
                         // the file path from it using the Lang folder and ".xml".

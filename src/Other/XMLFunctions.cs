@@ -128,7 +128,7 @@ namespace BelneNor.Other
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(String.Format("{0}\n{1}\nError:{2}", "Error while reading Language file", PurgeSettingsFiles.fileLangXML, ex.Message),
-                        "Drawing Purge", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                        PurgeSettingsFiles.strAppName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
 
             return info;
