@@ -882,7 +882,7 @@ namespace BelneNor.Controllers
                     }
 
                     // Create new Drawing Name
-                    string fldrpath = string.Format("{0}{1}.dwg",
+                    string dwgname = string.Format("{0}{1}.dwg",
                                                 Path.GetFileNameWithoutExtension(itm.getMainItem(enumMainTags.DwgPath).Info),
                                                 model.Suffix);
                     // Create Folder
@@ -897,7 +897,7 @@ namespace BelneNor.Controllers
                     if (model.SaveOption != enumDrawingSaveOptions.DontSave)
                     {
                         // Save
-                        itm.getMainItem(enumMainTags.DwgNewSize).Info = drwg.SaveDB(Path.Combine(fldrname, fldrpath), model.SaveVersion, model.getOption(enumBatchPurgeGeneralTags.ChangeModDate).IsSelected);
+                        itm.getMainItem(enumMainTags.DwgNewSize).Info = drwg.SaveDB(Path.Combine(fldrname, dwgname), model.SaveVersion, model.getOption(enumBatchPurgeGeneralTags.ChangeModDate).IsSelected);
                         // The version column shows the chosen save version, and only when the
                         // drawing was actually saved.
                         itm.getMainItem(enumMainTags.DwgVersion).Info = model.DwgVersions[model.SaveVersion];

@@ -54,10 +54,10 @@ namespace BelneNor.Other {
                 StartPurgeProgressbar(purgeName, purgeids.Count);
 
                 int ictr = 0;
-                foreach (ObjectId dbz in purgeids) {
-                    _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
+                foreach (ObjectId id in purgeids) {
+                    _tr.GetObject(id, OpenMode.ForWrite).Erase();
                     ictr++;
-                    string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
+                    string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, id.ObjectClass.DxfName);
                     if (DwgPurgeProgress(donemsg)) {
                         return "Cancelled";  //Cancelled
                     }

@@ -94,11 +94,11 @@ namespace BelneNor.Other {
         public List<KeyValuePair<string, int>> getDGNPurgeCount() {
             var result = new List<KeyValuePair<string, int>>();
 
-            using (var asctr = _db.TransactionManager.StartTransaction()) {
+            using (var tr = _db.TransactionManager.StartTransaction()) {
                 // Each First throws if the purge options have no entry for that tag.
-                result.Add(new KeyValuePair<string, int>(model.PurgeOptions.Where(c => c.MyTag == enumPurgeTags.PurgeDGNData).First().Text, CollectComplexLinetypeIds(asctr).Count));
-                result.Add(new KeyValuePair<string, int>(model.PurgeOptions.Where(c => c.MyTag == enumPurgeTags.PurgeDGNComplexData).First().Text, CollectStrokeIds(asctr).Count));
-                asctr.Commit();
+                result.Add(new KeyValuePair<string, int>(model.PurgeOptions.Where(c => c.MyTag == enumPurgeTags.PurgeDGNData).First().Text, CollectComplexLinetypeIds(tr).Count));
+                result.Add(new KeyValuePair<string, int>(model.PurgeOptions.Where(c => c.MyTag == enumPurgeTags.PurgeDGNComplexData).First().Text, CollectStrokeIds(tr).Count));
+                tr.Commit();
             }
             return result;
         }
@@ -407,8 +407,8 @@ namespace BelneNor.Other {
         /// Now do the Work
         /// </summary>
         public void DoWorkWithKnownLoopCount() {
-            using (ProcessingProgressBar acd = new ProcessingProgressBar(this)) {
-                acd.Start();
+            using (ProcessingProgressBar progressbar = new ProcessingProgressBar(this)) {
+                progressbar.Start();
             }
             
         }
@@ -444,12 +444,12 @@ namespace BelneNor.Other {
 
                 int ictr = 0;
                 try {
-                    foreach (ObjectId dbz in purgeids) {
+                    foreach (ObjectId id in purgeids) {
                         ictr++;
-                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
+                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, id.ObjectClass.DxfName);
                         // Erasing happens inside the shared transaction, so nothing is final until
                         // the caller commits.
-                        _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
+                        _tr.GetObject(id, OpenMode.ForWrite).Erase();
                         // After a cancel the scales already erased stay erased once the caller
                         // commits; only the remaining ones are skipped.
                         if (DwgPurgeProgress(donemsg)) {
@@ -476,12 +476,12 @@ namespace BelneNor.Other {
             int solvedcount = 0;
             ObjectIdCollection purgeids = new ObjectIdCollection();
             try {
-                foreach (DBDictionaryEntry dbst in (DBDictionary)_tr.GetObject(_db.MaterialDictionaryId, OpenMode.ForRead, false)) {
-                    string name = dbst.Key;
+                foreach (DBDictionaryEntry entry in (DBDictionary)_tr.GetObject(_db.MaterialDictionaryId, OpenMode.ForRead, false)) {
+                    string name = entry.Key;
                     // The built-in materials ByBlock, ByLayer and Global, and proxy objects, are
                     // never offered to Purge.
-                    if ((dbst.Value.IsValid) && (name != "ByBlock") && (name != "ByLayer") && (name != "Global") && (_tr.GetObject(dbst.Value, OpenMode.ForRead).IsAProxy == false)) {
-                        purgeids.Add(dbst.Value);
+                    if ((entry.Value.IsValid) && (name != "ByBlock") && (name != "ByLayer") && (name != "Global") && (_tr.GetObject(entry.Value, OpenMode.ForRead).IsAProxy == false)) {
+                        purgeids.Add(entry.Value);
                     }
                 } //end foreach
 
@@ -499,11 +499,11 @@ namespace BelneNor.Other {
 
                 int ictr = 0;
                 try {
-                    foreach (ObjectId dbz in purgeids) {
-                        _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
+                    foreach (ObjectId id in purgeids) {
+                        _tr.GetObject(id, OpenMode.ForWrite).Erase();
                         ictr++;
 
-                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
+                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, id.ObjectClass.DxfName);
                         if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
@@ -532,9 +532,9 @@ namespace BelneNor.Other {
             try {
                 // The same routine serves multiline, mleader, table and plot style dictionaries
                 // and groups; only the dictionary id differs.
-                foreach (DBDictionaryEntry dbst in (DBDictionary)_tr.GetObject(objID, OpenMode.ForRead, false)) {
-                    if (dbst.Value.IsValid) {
-                        purgeids.Add(dbst.Value);
+                foreach (DBDictionaryEntry entry in (DBDictionary)_tr.GetObject(objID, OpenMode.ForRead, false)) {
+                    if (entry.Value.IsValid) {
+                        purgeids.Add(entry.Value);
                     }
                 }
 
@@ -545,10 +545,10 @@ namespace BelneNor.Other {
                 StartPurgeProgressbar(purgeName, solvedcount);
 
                 int ictr = 0;
-                foreach (ObjectId dbz in purgeids) {   //Remove after complete
-                    _tr.GetObject(dbz, OpenMode.ForWrite).Erase();
+                foreach (ObjectId id in purgeids) {   //Remove after complete
+                    _tr.GetObject(id, OpenMode.ForWrite).Erase();
                     ictr++;
-                    string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
+                    string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, id.ObjectClass.DxfName);
                     if (DwgPurgeProgress(donemsg)) {
                         return "Cancelled";  //Cancelled
                     }
@@ -578,9 +578,9 @@ namespace BelneNor.Other {
 
                     // The key names the sub-dictionary for one kind of definition; for example,
                     // raster images are kept under "ACAD_IMAGE_DICT".
-                    foreach (DBDictionaryEntry dbst in (DBDictionary)_tr.GetObject(nod.GetAt(key), OpenMode.ForRead)) {
-                        if (dbst.Value.IsValid) {
-                            purgeids.Add(dbst.Value);
+                    foreach (DBDictionaryEntry entry in (DBDictionary)_tr.GetObject(nod.GetAt(key), OpenMode.ForRead)) {
+                        if (entry.Value.IsValid) {
+                            purgeids.Add(entry.Value);
                         }
                     }
                     _db.Purge(purgeids);
@@ -588,11 +588,11 @@ namespace BelneNor.Other {
                     StartPurgeProgressbar(purgeName, solvedcount);
 
                     int ictr = 0;
-                    foreach (ObjectId dbz in purgeids) {
-                        _tr.GetObject(dbz, OpenMode.ForWrite).Erase();  //Remove after complete
+                    foreach (ObjectId id in purgeids) {
+                        _tr.GetObject(id, OpenMode.ForWrite).Erase();  //Remove after complete
                         ictr++;
 
-                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, dbz.ObjectClass.DxfName);
+                        string donemsg = string.Format("{0} out of {1} {2} remaining...Deleting entity: {3}", ictr, purgeids.Count, purgeids.Count - ictr, id.ObjectClass.DxfName);
                         if (DwgPurgeProgress(donemsg)) {
                             return "Cancelled";  //Cancelled
                         }
@@ -716,16 +716,16 @@ namespace BelneNor.Other {
         /// <param name="tr"></param>
         /// <returns></returns>
         private ObjectIdCollection CollectStrokeIds(Transaction tr) {
-            ObjectIdCollection whitelist = new ObjectIdCollection();
+            ObjectIdCollection found = new ObjectIdCollection();
             DBDictionary nod = (DBDictionary)tr.GetObject(_db.NamedObjectsDictionaryId, OpenMode.ForRead);
             if (nod.Contains(dgnLsDictName)) {
 
                 foreach (DBDictionaryEntry dlde in (DBDictionary)tr.GetObject(nod.GetAt(dgnLsDictName), OpenMode.ForRead)) {
-                    whitelist.Add(dlde.Value);
+                    found.Add(dlde.Value);
                 }
 
             }
-            return whitelist;
+            return found;
         }
 
         /// <summary>
@@ -734,7 +734,7 @@ namespace BelneNor.Other {
         /// <param name="tr"></param>
         /// <returns></returns>
         private ObjectIdCollection CollectComplexLinetypeIds(Transaction tr) {
-            ObjectIdCollection whitelist = new ObjectIdCollection();
+            ObjectIdCollection found = new ObjectIdCollection();
 
             LinetypeTable lt = (LinetypeTable)tr.GetObject(_db.LinetypeTableId, OpenMode.ForRead);
             try {
@@ -751,14 +751,14 @@ namespace BelneNor.Other {
                     // entry.
                     if (dbo.ExtensionDictionary != ObjectId.Null) {
                         if (((DBDictionary)tr.GetObject(dbo.ExtensionDictionary, OpenMode.ForRead)).Contains(dgnLsDefName)) {
-                            whitelist.Add(ltr);
+                            found.Add(ltr);
                         }
                     }
                 }
             } finally {
                 DwgPurgeDispose();
             }
-            return whitelist;
+            return found;
         }
         #endregion
 
